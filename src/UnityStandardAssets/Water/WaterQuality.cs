@@ -1,0 +1,12 @@
+namespace UnityStandardAssets.Water
+{
+    /// <summary>
+    /// Values rise with quality, so levels can be compared numerically: Low &lt; Medium &lt; High.
+    /// </summary>
+    public enum WaterQuality
+    {
+        High = 2,
+        Medium = 1,
+        Low = 0
+    }
+}
