@@ -112,6 +112,7 @@ public class INAPP : MonoBehaviour, IStoreListener
 		public GameObject UnlockAllLevelsBtn;
 		public GameObject UnlockAllCarsBtn;
 		public GameObject CarPackagesPack;
+		public MainMenu MM;
 		
 
 		public Text NoAdsText;
