@@ -1280,14 +1280,14 @@ public class Tutorial : MonoBehaviour
 			CarPackages[2].SetActive(true);
 			CarPackages[1].SetActive(false);
 			CarPackages[3].SetActive(false);
-			j = 2;
+			j = 0;
 		}else if(PlayerPrefs.GetInt("PurchaseCarPack1") == 1 && PlayerPrefs.GetInt("PurchaseCarPack2")==0 && PlayerPrefs.GetInt("PurchaseCarPack3") == 1 && PlayerPrefs.GetInt("PurchaseCarPackFull") == 0)
 		{
 			CarPackages[0].SetActive(false);
 			CarPackages[1].SetActive(true);
 			CarPackages[2].SetActive(false);
 			CarPackages[3].SetActive(false);
-			j = 1;
+			j = 0;
 		}else if(PlayerPrefs.GetInt("PurchaseCarPack1") == 0 && PlayerPrefs.GetInt("PurchaseCarPack2")==1 && PlayerPrefs.GetInt("PurchaseCarPack3") == 1 && PlayerPrefs.GetInt("PurchaseCarPackFull") == 0)
 		{
 			CarPackages[0].SetActive(true);
