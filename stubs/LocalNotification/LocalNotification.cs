@@ -7,7 +7,6 @@ public static class LocalNotification
 {
 	public class Notification
 	{
-		public string title;
 		public string message;
 		public long delay;
 		public long repeat;
@@ -18,7 +17,7 @@ public static class LocalNotification
 	/// <summary>Sending with an id already scheduled replaces it.</summary>
 	public static void SendRepeatingNotification(int id, long delay, long repeat, string title, string message, Color32 bgColor, bool sound, bool vibrate, bool lights, string bigIcon)
 	{
-		scheduled[id] = new Notification { title = title, message = message, delay = delay, repeat = repeat };
+		scheduled[id] = new Notification { message = message, delay = delay, repeat = repeat };
 	}
 
 	public static void CancelNotification(int id)

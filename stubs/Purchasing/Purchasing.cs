@@ -10,11 +10,11 @@ namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable, NonConsumable }
 
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 
 	public enum PurchaseFailureReason { PaymentDeclined }
 
-	public enum InitializationFailureReason { NoProductsAvailable }
+	public enum InitializationFailureReason { }
 
 	public class ProductDefinition
 	{

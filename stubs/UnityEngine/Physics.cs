@@ -10,10 +10,9 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 
-	/// <summary>An axis-aligned box at its transform: center and size scaled by localScale.</summary>
+	/// <summary>An axis-aligned box centred on its transform, size scaled by localScale.</summary>
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 	}
 
@@ -81,7 +80,7 @@ namespace UnityEngine
 		{
 			Transform t = box.transform;
 			float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
-			float[] c = { t.position.x + box.center.x * t.localScale.x, t.position.y + box.center.y * t.localScale.y, t.position.z + box.center.z * t.localScale.z };
+			float[] c = { t.position.x, t.position.y, t.position.z };
 			float[] half = { box.size.x * t.localScale.x / 2, box.size.y * t.localScale.y / 2, box.size.z * t.localScale.z / 2 };
 			float enter = float.MinValue, exit = float.MaxValue;
 			for (int i = 0; i < 3; i++)

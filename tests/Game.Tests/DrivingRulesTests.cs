@@ -243,8 +243,10 @@ public class DrivingRulesTests : GameTest
 		Crash(Zone("Ter").gameObject);
 		Assert.Equal(0, Total);
 
+		PlayerPrefs.SetInt("VIB", 1);
 		Crash(new GameObject("Wall"));
 		Assert.Equal(-200, Total);
+		Assert.Equal(1, Handheld.vibrations);
 		Assert.Equal(200, Pref("dpoints"));
 		Assert.Equal(2, s.tutorial.NOM);
 		Assert.True(s.rules.Crashed.activeSelf);
