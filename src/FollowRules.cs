@@ -30,6 +30,7 @@ public class FollowRules : MonoBehaviour {
 	private float  timer2;
 	private bool check = true;
 	private bool seatbeltCheck = true;
+	private bool seatbeltPaid;
 	private bool autoblinkeroff ;
 	private bool indicatorsystem;
 	private bool BLB;
@@ -380,8 +381,8 @@ public class FollowRules : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Each call outside level 10 adds 400 to TotalScore, whichever way the belt is toggled, and
-	/// clears seatbeltCheck so no later penalty applies.
+	/// Outside level 10 the first fastening in a scene adds 400 to TotalScore; fastening clears
+	/// seatbeltCheck so no later penalty applies.
 	/// </summary>
 	public void PutSeatBelt(){
 		seatbealtOn = !seatbealtOn;
@@ -399,7 +400,8 @@ public class FollowRules : MonoBehaviour {
 			SBF2.SetActive (true);
 		}
 
-		if (Application.loadedLevel!= 10) {
+		if (Application.loadedLevel!= 10 && seatbealtOn && !seatbeltPaid) {
+			seatbeltPaid = true;
 			seatbeltpoints.SetActive(true);
 			seatbeltCheck = false;
 			int TotalScore = PlayerPrefs.GetInt ("TotalScore");
@@ -745,14 +747,14 @@ public class FollowRules : MonoBehaviour {
 		}
 
 
-		// This path fails the mission after adding 200 to TotalScore.
+		// This path fails the mission after taking 200 from TotalScore.
 		if (col.gameObject.tag == "WRT")
 		{
 
 			wrongRIGHTturn.SetActive (true);
 
 			int TotalScore = PlayerPrefs.GetInt("TotalScore");
-			TotalScore = TotalScore + 200;
+			TotalScore = TotalScore - 200;
 			PlayerPrefs.SetInt ("TotalScore", TotalScore);
 
 			Tutorial tut = (Tutorial)FindObjectOfType(typeof(Tutorial));

@@ -128,8 +128,9 @@ public static int PointsDeductionPerLevel;
                     start = false;
             }
     }
-        // Checked every frame, so once mistakes reach zero MissionFail is called again each frame.
-        if(FollowRules.Hits<=0)
+        // Checked every frame, so once mistakes reach zero MissionFail is called again each frame
+        // until the car has parked.
+        if(FollowRules.Hits<=0 && !parked)
         {
             obj.MissionFail();
         }
@@ -331,10 +332,13 @@ else if (GameManager.PLevel == 7)
                 {
                     if(col.transform.root.gameObject.transform.eulerAngles.y < 300)
                     {
+                      if(!parked)
+                      {
                         parkingsign.SetActive(true);
-						// Unlike forward parking, the car is not made kinematic, the rings are not
-						// hidden, and parked is never set.
+						// Unlike forward parking, the car is not made kinematic and the rings are not
+						// hidden.
 						start = true;
+                      }
                     }
                     else
                     {

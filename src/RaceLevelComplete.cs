@@ -10,12 +10,15 @@ public class RaceLevelComplete : MonoBehaviour {
 	public static bool PlayerWon;
 	public static bool racecomplete;
 	bool AIAlreadyWon;
+	bool PlayerAlreadyWon;
 	void Start () {
 	}
 	void OnTriggerEnter(Collider col)
 	{
 		if(col.tag == "AI")
 		{
+		// An AI car crossing after the player leaves the player's win standing.
+		if(!PlayerAlreadyWon)
 		PlayerWon = false;
 		AIAlreadyWon = true;
 		}
@@ -25,6 +28,7 @@ public class RaceLevelComplete : MonoBehaviour {
 			if(!AIAlreadyWon)
 			{
 			PlayerWon = true;
+			PlayerAlreadyWon = true;
 			}
 		// Set for any non-AI collider, not only the player.
 		racecomplete= true;

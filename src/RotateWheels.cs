@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Spins the wheel mesh while its car is driving and turns itself off once the car stops.
+/// Spins the wheel mesh while its car is driving and holds it while the car is stopped.
 /// </summary>
 public class RotateWheels : MonoBehaviour {
 public SetDestination obj;
@@ -17,11 +17,6 @@ public SetDestination obj;
 		
 			// A fixed 10 degrees per frame, so the visible spin speed depends on frame rate.
 			transform.Rotate(Vector3.right * 10);
-		}
-		else
-		{
-		// Once disabled this script does not re-enable itself when the car drives off again.
-		gameObject.GetComponent<RotateWheels>().enabled = false;
 		}
 	
 	}

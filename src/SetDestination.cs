@@ -60,7 +60,7 @@ public class SetDestination : MonoBehaviour {
 		//-----------------------------back1-----------------------------//
 		pos = transform.position;
 		// Three forward rays start frontSensorstartpoint ahead of the car at 0.85 height; back2
-		// and back3 are offset 0.85 on world x, not the car's own right.
+		// and back3 are offset 0.85 to the car's own right and left.
 		pos += transform.forward * frontSensorstartpoint;
 		pos.y += 0.85f;
 		if (Physics.Raycast (pos, transform.forward, out hit, sensorLength)) {
@@ -85,7 +85,10 @@ public class SetDestination : MonoBehaviour {
 				gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 				go1 = true;
 				stopRotatingWheels = false;
-			} 
+			} else
+			{
+				go1 = true;
+			}
 		} else
 		{
 			go1 = true;
@@ -102,7 +105,7 @@ public class SetDestination : MonoBehaviour {
 
 		pos2 = transform.position;
 		pos2 += transform.forward * frontSensorstartpoint;
-		pos2.x += 0.85f;
+		pos2 += transform.right * 0.85f;
 		pos2.y += 0.85f;
 		if (Physics.Raycast (pos2, transform.forward, out hit, sensorLength)) {
 
@@ -115,7 +118,7 @@ public class SetDestination : MonoBehaviour {
 				stopRotatingWheels = true;
 
 
-				Debug.DrawLine (pos, hit.point, Color.red);
+				Debug.DrawLine (pos2, hit.point, Color.red);
 
 			} else if (hit.transform.tag == "green") {
 				
@@ -124,7 +127,10 @@ public class SetDestination : MonoBehaviour {
 				gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 				go2 = true;
 				stopRotatingWheels = false;
-			} 
+			} else
+			{
+				go2 = true;
+			}
 		} else
 		{
 			go2 = true;
@@ -132,7 +138,7 @@ public class SetDestination : MonoBehaviour {
 		//----------------------back3-----------------------------//
 		pos3 = transform.position;
 		pos3 += transform.forward * frontSensorstartpoint;
-		pos3.x -= 0.85f;
+		pos3 -= transform.right * 0.85f;
 		pos3.y += 0.85f;
 		if (Physics.Raycast (pos3, transform.forward, out hit, sensorLength)) {
 
@@ -145,7 +151,7 @@ public class SetDestination : MonoBehaviour {
 				stopRotatingWheels = true;
 
 
-				Debug.DrawLine (pos, hit.point, Color.red);
+				Debug.DrawLine (pos3, hit.point, Color.red);
 
 			} else if (hit.transform.tag == "green") {
 				
@@ -154,7 +160,10 @@ public class SetDestination : MonoBehaviour {
 				gameObject.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 				go3 = true;
 				stopRotatingWheels = false;
-			} 
+			} else
+			{
+				go3 = true;
+			}
 		} else
 		{
 			go3 = true;
@@ -176,9 +185,12 @@ public class SetDestination : MonoBehaviour {
 				stopRotatingWheels = true;
 
 
-				Debug.DrawLine (pos, hit.point, Color.red);
+				Debug.DrawLine (pos4, hit.point, Color.red);
 
-			} 
+			} else
+			{
+				go4 = true;
+			}
 		} else
 		{
 			go4 = true;

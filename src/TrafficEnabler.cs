@@ -158,6 +158,7 @@ public class TrafficEnabler : MonoBehaviour {
                 // groups ends up active.
                 if (phase1bool)
                 {
+                    phase2bool = phase3bool = phase4bool = phase5bool = phase6bool = phase7bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {
@@ -206,11 +207,12 @@ public class TrafficEnabler : MonoBehaviour {
             }
             if (cubenumber == 2)
             {
-                // The other phase flags are not cleared here, so a later trigger for a hidden
-                // group may flip its flag to false and leave it hidden.
+                // Showing a group clears the other phase flags, so the next trigger for a hidden
+                // group shows it again.
                 phase2bool = !phase2bool;
                 if (phase2bool)
                 {
+                    phase1bool = phase3bool = phase4bool = phase5bool = phase6bool = phase7bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {
@@ -261,6 +263,7 @@ public class TrafficEnabler : MonoBehaviour {
                 phase3bool = !phase3bool;
                 if (phase3bool)
                 {
+                    phase1bool = phase2bool = phase4bool = phase5bool = phase6bool = phase7bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {
@@ -310,6 +313,7 @@ public class TrafficEnabler : MonoBehaviour {
                 phase4bool = !phase4bool;
                 if (phase4bool)
                 {
+                    phase1bool = phase2bool = phase3bool = phase5bool = phase6bool = phase7bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {
@@ -360,6 +364,7 @@ public class TrafficEnabler : MonoBehaviour {
                 phase5bool = !phase5bool;
                 if (phase5bool)
                 {
+                    phase1bool = phase2bool = phase3bool = phase4bool = phase6bool = phase7bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {
@@ -410,6 +415,7 @@ public class TrafficEnabler : MonoBehaviour {
                 phase6bool = !phase6bool;
                 if (phase6bool)
                 {
+                    phase1bool = phase2bool = phase3bool = phase4bool = phase5bool = phase7bool = false;
 
                     for (int w = 0; w < phase7.Length; w++)
                     {
@@ -459,6 +465,7 @@ public class TrafficEnabler : MonoBehaviour {
                 phase7bool = !phase7bool;
                 if (phase7bool)
                 {
+                    phase1bool = phase2bool = phase3bool = phase4bool = phase5bool = phase6bool = false;
 
                     for (int w = 0; w < phase6.Length; w++)
                     {

@@ -846,10 +846,13 @@ public class Tutorial : MonoBehaviour
 				}else
 				if(rewarddecider==2)
 				{
-					// Doubling uses TP5, the animated total on screen, so it doubles whatever the
-					// counter has reached so far. For example, a counter at 40 becomes 80.
+					// Doubling stops the count-up and shows twice cpoints, the combined points, and
+					// pays cpoints once more into TotalScore. For example, 40 becomes 80.
+					TP5B=false;
+					TP5=PlayerPrefs.GetInt("cpoints");
 					TP5+=TP5;
 					TST.text=TP5.ToString();
+					PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + PlayerPrefs.GetInt("cpoints"));
 
 					rewarddecider=0;
 					PlayerPrefs.SetInt("GIVER", 0);

@@ -58,6 +58,9 @@ public class DrivingRulesTests : GameTest
 
 		Click(Btn("Seatbelt"));
 		Assert.Equal(400, Total);
+		Click(Btn("Seatbelt"));
+		Click(Btn("Seatbelt"));
+		Assert.Equal(400, Total);
 		Assert.True(s.rules.SBO1.activeSelf && s.rules.SBO2.activeSelf);
 		Assert.False(s.rules.SBF1.activeSelf || s.rules.SBF2.activeSelf);
 
@@ -297,6 +300,7 @@ public class DrivingRulesTests : GameTest
 
 		s.tutorial.Fail.SetBool("OPI", false);
 		Exit("WRT");
+		Assert.Equal(0, Total);
 		Assert.True(s.rules.wrongRIGHTturn.activeSelf && Failed);
 	}
 

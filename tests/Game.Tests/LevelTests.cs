@@ -270,18 +270,19 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void DoubleCash_DoublesTheCountedTotal()
+	public void DoubleCash_DoublesTheCombinedPointsAndSavesThem()
 	{
 		Level();
-		Points(40, 0, 0, 0, 0);
+		Points(40, 0, 0, 0, 100);
 		s.tutorial.MissionComplete();
-		EngineHost.Frame(0.02f, 10);
-		Assert.Equal("40", Label("tpoint"));
+		EngineHost.Frame(0.02f, 2);
+		Assert.Equal("10", Label("tpoint"));
 		Click(GameObject.FindWithTag("dcReward"));
 		EngineHost.Frame(0.02f);
 		Assert.Equal("80", Label("tpoint"));
-		EngineHost.Frame(0.02f);
+		EngineHost.Frame(0.02f, 10);
 		Assert.Equal("80", Label("tpoint"));
+		Assert.Equal(100, PlayerPrefs.GetInt("TotalScore"));
 	}
 
 	[Fact]

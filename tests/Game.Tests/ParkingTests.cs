@@ -182,6 +182,11 @@ public class ParkingTests : GameTest
 	{
 		ParkCar bay = Parking(0, reverse: true);
 		ReverseBayRule(bay, "OnTriggerStay", () => PlayerPrefs.GetInt("LevelNus0") == 1);
+		// Once parked, staying in the bay completes and saves nothing again.
+		PlayerPrefs.SetInt("LevelNus0", 0);
+		bay.gameObject.SendMessage("OnTriggerStay", car);
+		EngineHost.Frame(0.5f);
+		Assert.Equal(0, PlayerPrefs.GetInt("LevelNus0"));
 	}
 
 	/// <summary>Both reverse bays: a heading outside 230..300 shows the hint; inside, the sign shows

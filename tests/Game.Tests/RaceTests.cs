@@ -13,7 +13,12 @@ public class RaceTests : GameTest
 		EngineHost.Frame(0.02f);
 	}
 
-	void Finish(Collider racer) => Script<RaceLevelComplete>("Finish").gameObject.SendMessage("OnTriggerEnter", racer);
+	GameObject Finish(Collider racer)
+	{
+		GameObject finish = Script<RaceLevelComplete>("Finish").gameObject;
+		finish.SendMessage("OnTriggerEnter", racer);
+		return finish;
+	}
 
 	[Fact]
 	public void CountdownShowsThreeTwoOneGoThenStartsTheEngine()
@@ -39,7 +44,8 @@ public class RaceTests : GameTest
 	{
 		Level(10);
 		PlayerPrefs.SetInt("TotalScoreF", 250);
-		Finish(s.carObject.GetComponent<Collider>());
+		// An AI car crossing right after the player leaves the win standing.
+		Finish(s.carObject.GetComponent<Collider>()).SendMessage("OnTriggerEnter", Zone("AI"));
 		EngineHost.Frame(0.5f);
 		Assert.True(s.tutorial.ShowPlayerWon[0].activeSelf);
 		Assert.False(s.tutorial.ShowPlayerWon[1].activeSelf);

@@ -106,6 +106,8 @@ public class TrafficTests : GameTest
 		}
 		Enter(none, Zone("7"));
 		Assert.Equal("T", Shown(none));
+		Enter(none, Zone("1"));
+		Assert.Equal("1T", Shown(none));
 	}
 
 	[Fact]
@@ -240,7 +242,7 @@ public class TrafficTests : GameTest
 	}
 
 	[Fact]
-	public void AiCar_FollowsWaypointsStopsForARedLightAndWheelsSpinUntilItStops()
+	public void AiCar_FollowsWaypointsStopsForARedLightAndWheelsSpinWhileItDrives()
 	{
 		SetDestination ai = AiCar(out Transform[] wp);
 		var wheel = Script<RotateWheels>("Wheel", w => w.obj = ai);
@@ -277,25 +279,31 @@ public class TrafficTests : GameTest
 		GameObject light = Box("red", 0, 5);
 		EngineHost.Frame(0.02f);
 		Assert.True(Stopped(ai));
-		Assert.False(wheel.enabled);
 		float angle = wheel.transform.eulerAngles.x;
+		EngineHost.Frame(0.02f);
+		Assert.Equal(angle, wheel.transform.eulerAngles.x);
 		light.tag = "green";
 		EngineHost.Frame(0.02f);
 		Assert.False(Stopped(ai));
-		EngineHost.Frame(0.02f);
-		Assert.Equal(angle, wheel.transform.eulerAngles.x);
+		Assert.Equal(angle + 10, wheel.transform.eulerAngles.x, 2);
 	}
 
 	[Fact]
-	public void AiCarSensors_StopForYellowTrafficOrThePlayerInRangeAndGoWhenClear()
+	public void AiCarSensors_StopForRedYellowTrafficOrThePlayerInRangeAndGoWhenClearOrAnotherObjectIsAhead()
 	{
 		SetDestination ai = AiCar(out _);
-		foreach (var (tag, x, range, width) in new[] { ("yellow", 0.85f, 10, 0.5f), ("Traffic", -0.85f, 10, 0.5f), ("Player", 1.28f, 12, 0.2f) })
+		foreach (var (tag, x, range, width) in new[] { ("red", 0f, 10, 0.5f), ("yellow", 0.85f, 10, 0.5f), ("Traffic", -0.85f, 10, 0.5f), ("Player", 1.28f, 12, 0.2f) })
 		{
 			GameObject ahead = Box(tag, x, range + 0.6f, width);
 			EngineHost.Frame(0.02f);
 			Assert.False(Stopped(ai));
 			ahead.transform.position = new Vector3(x, 0.85f, range + 0.4f);
+			EngineHost.Frame(0.02f);
+			Assert.True(Stopped(ai));
+			GameObject other = Box("Untagged", x, range - 2, width);
+			EngineHost.Frame(0.02f, 2);
+			Assert.False(Stopped(ai));
+			other.SetActive(false);
 			EngineHost.Frame(0.02f);
 			Assert.True(Stopped(ai));
 			ahead.SetActive(false);
