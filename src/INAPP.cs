@@ -937,9 +937,9 @@ public class INAPP : MonoBehaviour, IStoreListener
 
 
 					////AF PACK1 CARS
-					string UnlockVyera_price = m_StoreController.products.WithStoreSpecificID(UnlockToyo86_id).metadata.localizedPriceString;
-					Toyo86_Text.text =""+ UnlockVyera_price ;
-					Toyo86_P.text =  UnlockVyera_price;
+					string UnlockToyo86_price = m_StoreController.products.WithStoreSpecificID(UnlockToyo86_id).metadata.localizedPriceString;
+					Toyo86_Text.text =""+ UnlockToyo86_price ;
+					Toyo86_P.text =  UnlockToyo86_price;
 			
 			
 					string UnlockCamry_price = m_StoreController.products.WithStoreSpecificID(UnlockCamry_id).metadata.localizedPriceString;

@@ -29,9 +29,9 @@ public class Ingameparking : MonoBehaviour {
 				moveforward.SetActive (true);
 				// Adds 50 to the saved TotalScore, so 120 becomes 170. Destroying the object
 				// afterwards prevents a second award.
-				int timeinsecs = PlayerPrefs.GetInt ("TotalScore");
-				timeinsecs = timeinsecs + 50;
-				PlayerPrefs.SetInt ("TotalScore",timeinsecs);
+				int totalScore = PlayerPrefs.GetInt ("TotalScore");
+				totalScore = totalScore + 50;
+				PlayerPrefs.SetInt ("TotalScore",totalScore);
 				start = false;
 				Destroy (this.gameObject);
 			}

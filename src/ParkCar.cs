@@ -148,10 +148,8 @@ public static int PointsDeductionPerLevel;
             { if(GameManager.PLevel == 0)
                 {
                     if(!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                    // Multiplying by 1 leaves the value unchanged.
-                    roate = roate * (1);
-                    if (roate > 140 && roate< 200)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                    if (heading > 140 && heading< 200)
                     {
                         parkingsign.SetActive(true);
                         // Making the root body kinematic pins the car in place while the 3-second
@@ -171,9 +169,9 @@ public static int PointsDeductionPerLevel;
 
 
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate > 88 && roate < 92)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading > 88 && heading < 92)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -189,9 +187,9 @@ public static int PointsDeductionPerLevel;
                 {
 
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate > 88 && roate < 92)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading > 88 && heading < 92)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -206,9 +204,9 @@ public static int PointsDeductionPerLevel;
                 else if (GameManager.PLevel == 3)
                 {
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate > 88 && roate < 92)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading > 88 && heading < 92)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -222,9 +220,9 @@ public static int PointsDeductionPerLevel;
                 }
                 else if (GameManager.PLevel == 4)
                 {if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate > 80 && roate < 95)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading > 80 && heading < 95)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -239,11 +237,11 @@ public static int PointsDeductionPerLevel;
                 else if (GameManager.PLevel == 5)
                 {
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
                         // This window wraps past north: 355 to 360 and 0 to 5 together form one
                         // 10-degree range around zero.
-                        if ((roate >= 0 && roate <= 5) || (roate >= 355 && roate <= 360))
+                        if ((heading >= 0 && heading <= 5) || (heading >= 355 && heading <= 360))
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -258,9 +256,9 @@ public static int PointsDeductionPerLevel;
                  else if (GameManager.PLevel == 6)
                 {
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate>=290&&roate<=300)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading>=290&&heading<=300)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -276,9 +274,9 @@ public static int PointsDeductionPerLevel;
 else if (GameManager.PLevel == 7)
                 {
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate>=85&&roate<=95)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading>=85&&heading<=95)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -292,9 +290,9 @@ else if (GameManager.PLevel == 7)
                 }
                 else if (GameManager.PLevel == 8)
                 { if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate >= 260 && roate <= 270)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading >= 260 && heading <= 270)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
@@ -309,9 +307,9 @@ else if (GameManager.PLevel == 7)
                 else if (GameManager.PLevel == 9)
                 {
                     if (!parked)
-                    {var roate = col.transform.root.gameObject.transform.eulerAngles.y;
-                        print(roate);
-                        if (roate >= 150 && roate <= 160)
+                    {var heading = col.transform.root.gameObject.transform.eulerAngles.y;
+                        print(heading);
+                        if (heading >= 150 && heading <= 160)
                     {
                         parkingsign.SetActive(true);
                         col.transform.root.GetComponent<Rigidbody>().isKinematic = true;
