@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 
 public class FollowRules : MonoBehaviour {
 	private bool engineStarted;
-	private bool seatbealtOn;
+	private bool seatbeltOn;
 	private bool LI ;
 	private bool RI ;
 	public GameObject Finger ;
@@ -112,7 +112,7 @@ public class FollowRules : MonoBehaviour {
 		DAS = true;
 		ready = true;
 		engineStarted = false;
-		seatbealtOn = false;
+		seatbeltOn = false;
 		LI = false;
 		RI = false;
 		limitbool = true;
@@ -262,7 +262,6 @@ public class FollowRules : MonoBehaviour {
 				if (!autoblinkeroff) {
 					timer2 = 0;
 					wrongBlinker.SetActive (true);
-					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
 					Debug.Log ("Wrong indicator");
 					indicutting = false;
 				}
@@ -289,7 +288,6 @@ public class FollowRules : MonoBehaviour {
 					timer2 = 0;
 					wrongBlinker.SetActive (true);
 
-					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
 					Debug.Log ("Wrong indicator 2");
 					indicutting = false;
 				}
@@ -351,7 +349,7 @@ public class FollowRules : MonoBehaviour {
 			if (Finger.activeSelf) {
 				Finger.SetActive (false);
 				check = false;
-				if (seatbealtOn == false) {
+				if (seatbeltOn == false) {
 					Finger1.SetActive (true);
 					seatbeltCheck = false;
 					Debug.Log ("Engine Started ");
@@ -385,22 +383,22 @@ public class FollowRules : MonoBehaviour {
 	/// seatbeltCheck so no later penalty applies.
 	/// </summary>
 	public void PutSeatBelt(){
-		seatbealtOn = !seatbealtOn;
-		Debug.Log("SeatbeltOn="+seatbealtOn);
-		if (seatbealtOn) {
+		seatbeltOn = !seatbeltOn;
+		Debug.Log("SeatbeltOn="+seatbeltOn);
+		if (seatbeltOn) {
 			seatbeltCheck = false;
 			SBO1.SetActive (true);
 			SBO2.SetActive (true);
 			SBF1.SetActive (false);
 			SBF2.SetActive (false);
-		} else if (!seatbealtOn) {
+		} else if (!seatbeltOn) {
 			SBO1.SetActive (false);
 			SBO2.SetActive (false);
 			SBF1.SetActive (true);
 			SBF2.SetActive (true);
 		}
 
-		if (Application.loadedLevel!= 10 && seatbealtOn && !seatbeltPaid) {
+		if (Application.loadedLevel!= 10 && seatbeltOn && !seatbeltPaid) {
 			seatbeltPaid = true;
 			seatbeltpoints.SetActive(true);
 			seatbeltCheck = false;
@@ -413,8 +411,8 @@ public class FollowRules : MonoBehaviour {
 	/// The 200 penalty applies at most once: seatbeltCheck is cleared even when the engine is off.
 	/// </summary>
 	public void NoSeatBeltON(){
-		if (!seatbealtOn ) {
-			Debug.Log ("fun =" + seatbealtOn);
+		if (!seatbeltOn ) {
+			Debug.Log ("fun =" + seatbeltOn);
 			if (seatbeltCheck && engineStarted) {
 				Finger1.SetActive (true);
 				Noseatbelt.SetActive (true);
@@ -531,34 +529,33 @@ public class FollowRules : MonoBehaviour {
 					Debug.Log ("Pedestrian");
 					Destroy (col.gameObject);
 					Destroy (col.gameObject.transform.parent.gameObject);
-					Tutorial tut4 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut4.pedestriansOFFHIm ();
+					tut.pedestriansOFFHIm ();
 				}
 
 				// Tutorial markers fire once because each is destroyed on entry.
 				if (col.gameObject.tag == "indicator") {
-					Tutorial tut5 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut5.instr4on ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instr4on ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "Signal") {
-					Tutorial tut6 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut6.instr5on ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instr5on ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "StopSign") {
-					Tutorial tut7 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut7.instr6on ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instr6on ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "SpeedLimit") {
-					Tutorial tut8 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut8.instr7on ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instr7on ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "PAS") {
-					Tutorial tut12 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut12.instrpason ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instrpason ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "PAS2") {
-					Tutorial tut13 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut13.pedestrians ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.pedestrians ();
 					// TrafficStopper appears only from build index 5 upward.
 					if (Application.loadedLevel >= 5) {
 						TrafficStopper.SetActive (true);
@@ -566,12 +563,12 @@ public class FollowRules : MonoBehaviour {
 					Destroy (col.gameObject);
 					Debug.Log (col.gameObject.name+"Destryed");
 				} else if (col.gameObject.tag == "RoundAboutTut") {
-					Tutorial tut14 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut14.instrrason ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instrrason ();
 					Destroy (col.gameObject);
 				} else if (col.gameObject.tag == "GIVEWAY") {
-					Tutorial tut15 = (Tutorial)FindObjectOfType (typeof(Tutorial));
-					tut15.instraGWon ();
+					Tutorial tut = (Tutorial)FindObjectOfType (typeof(Tutorial));
+					tut.instraGWon ();
 					Destroy (col.gameObject);
 				}
 
@@ -727,7 +724,6 @@ public class FollowRules : MonoBehaviour {
 			TotalScore = TotalScore + 200;
 			PlayerPrefs.SetInt ("TotalScore", TotalScore);
 
-			Tutorial tut = (Tutorial)FindObjectOfType(typeof(Tutorial));
 			Debug.Log ("right u turn");
 			Destroy(col.gameObject);
 		}
@@ -741,7 +737,6 @@ public class FollowRules : MonoBehaviour {
 			TotalScore = TotalScore + 200;
 			PlayerPrefs.SetInt ("TotalScore", TotalScore);
 
-			Tutorial tut = (Tutorial)FindObjectOfType(typeof(Tutorial));
 			Debug.Log ("r turn");
 			Destroy(col.gameObject);
 		}

@@ -15,9 +15,9 @@ public class GearSystem : MonoBehaviour
     public RCC_CarControllerV3 obj;
     public GameObject gas, brake, brake2, handbrake;
 
-    RCC_MobileButtons objl;
-    FollowRules obj2;
-    Tutorial obj3;
+    RCC_MobileButtons mobileButtons;
+    FollowRules followRules;
+    Tutorial tutorial;
     float originalspeed;
     bool clicklater;
 
@@ -35,9 +35,9 @@ public class GearSystem : MonoBehaviour
         obj = GameObject.Find("Canvas").GetComponent<Tutorial>().playerCar.GetComponent<RCC_CarControllerV3>();
         // Saved once so Drive can restore the limit after Reverse lowered it.
         originalspeed = obj.maxspeed;
-        objl = FindObjectOfType(typeof(RCC_MobileButtons)) as RCC_MobileButtons;
-        obj2 = FindObjectOfType(typeof(FollowRules)) as FollowRules;
-        obj3 = FindObjectOfType(typeof(Tutorial)) as Tutorial;
+        mobileButtons = FindObjectOfType(typeof(RCC_MobileButtons)) as RCC_MobileButtons;
+        followRules = FindObjectOfType(typeof(FollowRules)) as FollowRules;
+        tutorial = FindObjectOfType(typeof(Tutorial)) as Tutorial;
 
         PDR[0].SetActive(false);
     }
@@ -62,15 +62,15 @@ public class GearSystem : MonoBehaviour
 
             if (current == "D")
             {
-                obj2.indicutting = true;
+                followRules.indicutting = true;
                 gas.SetActive(true);
                 brake.SetActive(true);
                 brake2.SetActive(false);
                 handbrake.SetActive(false);
                 // The brake button the mobile controls read follows whichever brake object is
                 // shown.
-                objl.brakeButton = brake.GetComponent<RCC_UIController>();
-                if (!obj3.sportModeBool)
+                mobileButtons.brakeButton = brake.GetComponent<RCC_UIController>();
+                if (!tutorial.sportModeBool)
                 {
                     obj.maxspeed = originalspeed;
                 }
@@ -79,13 +79,13 @@ public class GearSystem : MonoBehaviour
             }
             else if (current == "R")
             {
-                obj2.indicutting = false;
+                followRules.indicutting = false;
                 gas.SetActive(false);
                 brake.SetActive(false);
                 brake2.SetActive(true);
                 handbrake.SetActive(true);
-                objl.brakeButton = brake2.GetComponent<RCC_UIController>();
-                if (!obj3.sportModeBool)
+                mobileButtons.brakeButton = brake2.GetComponent<RCC_UIController>();
+                if (!tutorial.sportModeBool)
                 {
                     obj.maxspeed = 20;
                 }

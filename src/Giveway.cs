@@ -107,8 +107,8 @@ public class Giveway : MonoBehaviour
                     PlayerPrefs.SetInt("TotalScore", score);
                     PlayerPrefs.SetInt("gpoints", PlayerPrefs.GetInt("gpoints") - 50);
                     // Expects a Tutorial in the scene to record the mistake.
-                    Tutorial RT = (Tutorial)FindObjectOfType(typeof(Tutorial));
-                    RT.DeductMis();
+                    Tutorial tut = (Tutorial)FindObjectOfType(typeof(Tutorial));
+                    tut.DeductMis();
                 }
 
                 else if (obj.speed < 40)
@@ -128,8 +128,8 @@ public class Giveway : MonoBehaviour
                 score = score - 50;
                 PlayerPrefs.SetInt("TotalScore", score);
                 PlayerPrefs.SetInt("gpoints", PlayerPrefs.GetInt("gpoints") - 50);
-                Tutorial RT = (Tutorial)FindObjectOfType(typeof(Tutorial));
-                RT.DeductMis();
+                Tutorial tut = (Tutorial)FindObjectOfType(typeof(Tutorial));
+                tut.DeductMis();
             }
             else if (green)
             {

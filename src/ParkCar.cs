@@ -18,11 +18,11 @@ public static int PointsDeductionPerLevel;
     private bool parked;
     public GameObject[] Rings;
   public GameObject reverseIns;
-    Tutorial obj;
+    Tutorial tutorial;
     // Use this for initialization
     void Start () {
         start = false; parked = false;
-        obj = (Tutorial)FindObjectOfType(typeof(Tutorial));
+        tutorial = (Tutorial)FindObjectOfType(typeof(Tutorial));
         
         // Per-level scoring: deduction per mistake and starting total, with the saved score reset
         // and two mistakes allowed on every level.
@@ -118,7 +118,7 @@ public static int PointsDeductionPerLevel;
         {timer += Time.deltaTime;
         if(timer>3)
             {parkingsign.SetActive(false);
-                obj.MissionComplete();
+                tutorial.MissionComplete();
                 // Saves this level as finished under the key "LevelNus" plus the level number,
                 // e.g. "LevelNus3".
                 PlayerPrefs.SetInt("LevelNus" + GameManager.PLevel, 1);
@@ -132,7 +132,7 @@ public static int PointsDeductionPerLevel;
         // until the car has parked.
         if(FollowRules.Hits<=0 && !parked)
         {
-            obj.MissionFail();
+            tutorial.MissionFail();
         }
         Hits.text = "Number\nof\nmistakes: " + FollowRules.Hits;
     }

@@ -8,14 +8,14 @@ public class missionComp : MonoBehaviour {
 	public GameObject parkingsign;
 	public bool reverseParking;
 	public GameObject reverseIns;
-	private Tutorial obj;
+	private Tutorial tutorial;
 	public GameObject[] Rings;
 	// Use this for initialization
 	void Start () {
 		start = false;
 		// Takes the first Tutorial found in the scene. Without one, MissionComplete throws after
 		// the 3 second hold.
-		obj = (Tutorial) GameObject.FindObjectOfType(typeof(Tutorial));
+		tutorial = (Tutorial) GameObject.FindObjectOfType(typeof(Tutorial));
 	}
 	
 	// Update is called once per frame
@@ -29,7 +29,7 @@ public class missionComp : MonoBehaviour {
 				// Stores completion under the scene index as the key, for example "4" set to 1.
 				PlayerPrefs.SetInt (Application.loadedLevel.ToString(), 1);
 				print ("loaded level :" + Application.loadedLevel.ToString ());
-				obj.MissionComplete ();
+				tutorial.MissionComplete ();
 				start = false;
 			}
 		}
