@@ -8,7 +8,7 @@ public class Language : MonoBehaviour {
 	public GameObject loadingchina;
 	public Image cone;
 	public Image conechina;
-	private AsyncOperation asVar;
+	private AsyncOperation asyncLoad;
 	public static SystemLanguage SL;
 
 	// Use this for initialization
@@ -25,20 +25,20 @@ public class Language : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if (asVar != null) {
+		if (asyncLoad != null) {
 			// Eases the bar toward full by load progress each frame. Progress of 0 leaves the bar
 			// unchanged.
-			cone.GetComponent<Image> ().fillAmount = Mathf.Lerp (cone.GetComponent<Image> ().fillAmount, 1, asVar.progress);
+			cone.GetComponent<Image> ().fillAmount = Mathf.Lerp (cone.GetComponent<Image> ().fillAmount, 1, asyncLoad.progress);
 			// The Chinese bar is lerped from the English bar's fill, so both bars show the same
 			// value.
-			conechina.GetComponent<Image> ().fillAmount = Mathf.Lerp (cone.GetComponent<Image> ().fillAmount, 1, asVar.progress);
+			conechina.GetComponent<Image> ().fillAmount = Mathf.Lerp (cone.GetComponent<Image> ().fillAmount, 1, asyncLoad.progress);
 
 		}
 	}
 
 	public void LoadLEvelEnglish(){
 		loading.SetActive (true);
-		SYNC ("Carselection");
+		LoadAsync ("Carselection");
 
 	}
 
@@ -58,18 +58,18 @@ public class Language : MonoBehaviour {
 	public void LoadLEvelChina(){
 		loadingchina.SetActive (true);
 
-		SYNC ("Carselection");	
+		LoadAsync ("Carselection");	
 	}
 
-	void SYNC(string name){
-		asVar = Application.LoadLevelAsync(name);
+	void LoadAsync(string name){
+		asyncLoad = Application.LoadLevelAsync(name);
 		// Calling the iterator without StartCoroutine runs none of its body. The load is driven by
 		// LoadLevelAsync alone.
 		Load ();
 	}
 
 	IEnumerator Load(){
-		yield return asVar;
+		yield return asyncLoad;
 	}
 
 }

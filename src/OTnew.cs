@@ -9,7 +9,7 @@ public class OTnew : MonoBehaviour
      public GameObject redzone;
     public GameObject brakezone;
     public GameObject workzone;
-    int i;
+    int trafficCount;
     public GameObject[] array;
 
 
@@ -35,21 +35,21 @@ public class OTnew : MonoBehaviour
 void OnTriggerEnter(Collider col)
 {if(workzonebool)
 {
-// i counts traffic cars entering; at 2 the red zone becomes a brake zone, at 3 the stop sign turns
-// to go, at 8 the work zone and its props are hidden.
+// trafficCount counts traffic cars entering; at 2 the red zone becomes a brake zone, at 3 the stop
+// sign turns to go, at 8 the work zone and its props are hidden.
 if (col.gameObject.tag == "Traffic")
-{i++;
-if(i==2)
+{trafficCount++;
+if(trafficCount==2)
 {
 redzone.SetActive(false);
 brakezone.SetActive(true);
 }
-if(i==3)
+if(trafficCount==3)
 {
 stop.SetActive(false);
 go.SetActive(true);
 }
-if (i == 8)
+if (trafficCount == 8)
 {
 workzone.SetActive(false);
 for (int a = 0; a < array.Length; a++)

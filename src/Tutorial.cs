@@ -69,7 +69,7 @@ public class Tutorial : MonoBehaviour
 	Button YES;
 	Button NO;
 
-	AsyncOperation asVar;
+	AsyncOperation asyncLoad;
 	public GameObject loading;
 	public GameObject cone;
 
@@ -447,7 +447,7 @@ public class Tutorial : MonoBehaviour
 		AdCallerScriptObj.HideBanner();
 
 		loading.SetActive(true);
-		SYNC(Application.loadedLevelName);
+		LoadAsync(Application.loadedLevelName);
 		
 		Time.timeScale = 1;
 
@@ -458,7 +458,7 @@ public class Tutorial : MonoBehaviour
 		AdCallerScriptObj.HideBanner();
 
 		loading.SetActive(true);
-		SYNC("Carselection");
+		LoadAsync("Carselection");
 		Time.timeScale = 1;
 	}
 
@@ -473,7 +473,7 @@ public class Tutorial : MonoBehaviour
 			if(Application.loadedLevel==9)
 			{
 				loading.SetActive (true);
-				SYNC ("Level11");
+				LoadAsync ("Level11");
 			}else
 			{
 				loading.SetActive (true);
@@ -484,13 +484,13 @@ public class Tutorial : MonoBehaviour
 
 
 				Debug.Log (myName);
-				SYNC (myName);
+				LoadAsync (myName);
 			}
 		}
 		else
 		{
 			loading.SetActive (true);
-			SYNC ("Carselection");
+			LoadAsync ("Carselection");
 		}
 
 
@@ -520,11 +520,11 @@ public class Tutorial : MonoBehaviour
 
 	/// <summary>
 	/// The async load begins at once. Load() is an iterator called without StartCoroutine, so it
-	/// never runs. Update reads asVar.progress to fill the cone image.
+	/// never runs. Update reads asyncLoad.progress to fill the cone image.
 	/// </summary>
-	void SYNC(string name)
+	void LoadAsync(string name)
 	{
-		asVar = Application.LoadLevelAsync(name);
+		asyncLoad = Application.LoadLevelAsync(name);
 		
 		Load();
 	}
@@ -711,7 +711,7 @@ public class Tutorial : MonoBehaviour
 	
 	IEnumerator Load()
 	{
-		yield return asVar;
+		yield return asyncLoad;
 	}
 
 	void OFFRCC()
@@ -722,10 +722,10 @@ public class Tutorial : MonoBehaviour
 	#region update
 	void Update()
 	{
-		if (asVar != null) {		
+		if (asyncLoad != null) {		
 			// Lerp moves the fill toward 1 by the load progress on each frame, so the bar runs
 			// ahead of the real progress.
-			cone.GetComponent<Image>().fillAmount = Mathf.Lerp(cone.GetComponent<Image>().fillAmount,1f,asVar.progress);
+			cone.GetComponent<Image>().fillAmount = Mathf.Lerp(cone.GetComponent<Image>().fillAmount,1f,asyncLoad.progress);
 		}
 
 
